@@ -1,0 +1,10 @@
+namespace Zaltalor.Components.UserList
+{
+    using Zaltalor.Api.Game;
+    using Zaltalor.Api.Users;
+    using Zaltalor.Framework.UI;
+
+    public class UserListViewModel
+    {
+    }
+}

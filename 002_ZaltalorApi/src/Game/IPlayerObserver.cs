@@ -1,0 +1,9 @@
+namespace Zaltalor.Api.Game
+{
+    public interface IPlayerObserver {
+        /// <summary>
+        /// Called with the entry of a player who joins.
+        /// </summary>
+        void PlayJoined(PlayerEntry player);
+   }
+   }

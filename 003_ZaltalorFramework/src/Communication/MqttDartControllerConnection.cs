@@ -1,0 +1,139 @@
+using Newtonsoft.Json;
+using System;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading.Tasks;
+using uPLibrary.Networking.M2Mqtt;
+using uPLibrary.Networking.M2Mqtt.Messages;
+
+namespace Zaltalor.Framework.Communication
+{
+    /// <summary>
+    /// Broker connection subscribing to shot topics of every board.
+    /// </summary>
+    public class MqttDartControllerConnection : IDartControllerConnection, IDisposable
+    {
+        private string _shotTopic;
+        private readonly string _shotTopicFormat = "zaltalor/shot/{0}";
+        public event EventHandler<ZaltalorMessage> MessageReceived;
+        private MqttClient _client;
+        private readonly IDartCredentialProvider _credentialProvider;
+
+        public MqttDartControllerConnection(string hostname, int port, IDartCredentialProvider credentialProvider)
+        {
+            // Plain connection without TLS; the certificate callbacks never approve or supply a
+            // certificate.
+            _client = new MqttClient(hostname, port, false, MqttSslProtocols.None, OnCertificateValidation, OnCertificationSelection);
+            _credentialProvider = credentialProvider;
+        }
+
+        private bool OnCertificateValidation(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return false;
+        }
+
+        private X509Certificate OnCertificationSelection(object sender,
+                                                         string targetHost,
+                                                         X509CertificateCollection localCertificates,
+                                                         X509Certificate remoteCertificate,
+                                                         string[] acceptableIssuers)
+        {
+            return null;
+        }
+
+        private void _client_MqttMsgPublishReceived(object sender, MqttMsgPublishEventArgs e)
+        {
+            // Payloads are decoded as ASCII, so any non-ASCII characters are lost.
+            ASCIIEncoding encoding = new ASCIIEncoding();
+            var part = encoding.GetString(e.Message);
+            ZaltalorMessage message = JsonConvert.DeserializeObject<ZaltalorMessage>(part);
+            // A payload that is not valid JSON throws here, inside the broker client's receive
+            // callback.
+            MessageReceived?.Invoke(this, message);
+        }
+
+        private void FormatShotTopic(Guid deviceId)
+        {
+            FormatShotTopic(deviceId.ToString());
+        }
+
+        private void FormatShotTopic(string deviceString)
+        {
+            _shotTopic = string.Format(_shotTopicFormat, deviceString);
+        }
+
+        public async Task Send(ZaltalorMessage message)
+        {
+            await Task.Run(() =>
+            {
+                var json = JsonConvert.SerializeObject(message);
+                var data = System.Text.Encoding.ASCII.GetBytes(json);
+                // Publishes to the topic built at connect time; before ConnectAsync the topic is
+                // null.
+                _client.Publish(_shotTopic, data);
+            });
+        }
+
+        public async Task ConnectAsync()
+        {
+            await Task.Run(() =>
+            {
+                // Reconnecting first drops the old subscription and handler so messages are not
+                // delivered twice.
+                if (_client.IsConnected)
+                {
+                    Disconnect();
+                }
+                var credentials = _credentialProvider.GetCredentials();
+                _client.Connect(Guid.NewGuid().ToString(), credentials.Username, credentials.Password);
+                // "+" is the single-level wildcard, giving "zaltalor/shot/+" so every board is
+                // heard; Send publishes to that same string.
+                FormatShotTopic("+");
+                _client.Subscribe(new[] { _shotTopic }, new byte[] { MqttMsgBase.QOS_LEVEL_AT_MOST_ONCE });
+                // The handler is attached after subscribing, so messages arriving in between are
+                // dropped.
+                _client.MqttMsgPublishReceived += _client_MqttMsgPublishReceived;
+            });
+        }
+
+        public async Task DisconnectAsync()
+        {
+            await Task.Run(() =>
+            {
+                Disconnect();
+            });
+        }
+
+        #region IDisposable Support
+        private bool disposedValue = false;
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposedValue)
+            {
+                if (disposing)
+                {
+                    Disconnect();
+                }
+                disposedValue = true;
+            }
+        }
+
+        /// <summary>
+        /// Unsubscribes with the current topic, which is null if ConnectAsync never ran.
+        /// </summary>
+        private void Disconnect()
+        {
+            _client.MqttMsgPublishReceived -= _client_MqttMsgPublishReceived;
+            _client.Unsubscribe(new[] { _shotTopic });
+            _client.Disconnect();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+        #endregion
+    }
+}
