@@ -43,5 +43,29 @@ namespace Zaltalor.Tests
             Assert.Equal("Triple 20", (await catcher.Shot).Text);
             await connection.DisconnectAsync();
         }
+
+        [Fact]
+        public async Task PublishedTestShotReachesTheListenerOnTheSameConnection()
+        {
+            var connection = new MqttDartControllerConnection(BrokerFixture.Host, BrokerFixture.Port, new DartCredentialProvider());
+            var listener = new DartListener(connection, new TorbezaDefaultMatrixValueConverter());
+            var publisher = new DartPublisher(connection);
+            var catcher = new ShotCatcher();
+            listener.Register(catcher);
+
+            Assert.True(await publisher.Connect());
+            publisher.PublishShot(new Shot(20, 3));
+
+            Assert.Equal("Triple 20", (await catcher.Shot).Text);
+            await connection.DisconnectAsync();
+        }
+
+        [Fact]
+        public async Task PublisherConnectFailsWhenNothingListens()
+        {
+            var connection = new MqttDartControllerConnection(BrokerFixture.Host, 1, new DartCredentialProvider());
+
+            Assert.False(await new DartPublisher(connection).Connect());
+        }
     }
 }

@@ -69,9 +69,9 @@ namespace Zaltalor.Framework.Communication
             {
                 var json = JsonConvert.SerializeObject(message);
                 var data = System.Text.Encoding.ASCII.GetBytes(json);
-                // Publishes to the topic built at connect time; before ConnectAsync the topic is
-                // null.
-                _client.Publish(_shotTopic, data);
+                // Publishes to the message's own board topic, which the "zaltalor/shot/+"
+                // subscription matches.
+                _client.Publish(string.Format(_shotTopicFormat, message.DartboardId), data);
             });
         }
 
@@ -88,7 +88,7 @@ namespace Zaltalor.Framework.Communication
                 var credentials = _credentialProvider.GetCredentials();
                 _client.Connect(Guid.NewGuid().ToString(), credentials.Username, credentials.Password);
                 // "+" is the single-level wildcard, giving "zaltalor/shot/+" so every board is
-                // heard; Send publishes to that same string.
+                // heard.
                 FormatShotTopic("+");
                 _client.Subscribe(new[] { _shotTopic }, new byte[] { MqttMsgBase.QOS_LEVEL_AT_MOST_ONCE });
                 // The handler is attached after subscribing, so messages arriving in between are
