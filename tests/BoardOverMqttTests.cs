@@ -1,7 +1,10 @@
 using System;
 using System.Threading.Tasks;
+using Autofac;
 using Xunit;
 using Zaltalor.Api;
+using Zaltalor.Api.Game;
+using Zaltalor.Autofac;
 using Zaltalor.Connection;
 using Zaltalor.Framework.Communication;
 using Zaltalor.Framework.Configuration;
@@ -29,19 +32,25 @@ namespace Zaltalor.Tests
         }
 
         [Fact]
-        public async Task BoardHitReachesTheListenersObserver()
+        public async Task BoardHitsReachTheGameRunningInTheEngine()
         {
-            var connection = new MqttDartControllerConnection(BrokerFixture.Host, BrokerFixture.Port, new DartCredentialProvider());
-            var listener = new DartListener(connection, new TorbezaDefaultMatrixValueConverter());
-            var catcher = new ShotCatcher();
-            listener.Register(catcher);
+            var container = Dependencies.ConfigureDependencies();
+            var engine = container.Resolve<GameEngine>();
+            var info = container.Resolve<IGameInfo>();
+            var player = new PlayerEntry(new Player { Id = Guid.NewGuid(), Name = "Anna" });
+            engine.PlayJoined(player);
+            engine.RunGame(info.GetGameInstance(info.GetGameConfigurator().GetConfiguration()));
+            var listener = container.Resolve<DartListener>();
+            listener.Register(engine.Game);
+            var scored = new TaskCompletionSource<int>();
+            player.PropertyChanged += (sender, e) => scored.TrySetResult(player.Score);
             await listener.ConnectAsync();
 
-            await _broker.PublishAsync("zaltalor/shot/board-1",
-                "{\"dartboardId\":\"board-1\",\"matrixId\":\"torbeza-default\",\"type\":0,\"x\":6,\"y\":7}");
+            const string triple20 = "{\"dartboardId\":\"board-1\",\"matrixId\":\"torbeza-default\",\"type\":0,\"x\":6,\"y\":7}";
+            await _broker.PublishAsync("zaltalor/shot/board-1", triple20, triple20, triple20, triple20);
 
-            Assert.Equal("Triple 20", (await catcher.Shot).Text);
-            await connection.DisconnectAsync();
+            Assert.Equal(121, await scored.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+            await container.Resolve<IDartControllerConnection>().DisconnectAsync();
         }
 
         [Fact]

@@ -27,14 +27,17 @@ namespace Zaltalor.Tests
         public Task DisposeAsync() => _server.StopAsync();
 
         /// <summary>
-        /// Publishes a payload as the board would, from a client of its own.
+        /// Publishes the payloads in order as the board would, from a client of its own.
         /// </summary>
-        public async Task PublishAsync(string topic, string payload)
+        public async Task PublishAsync(string topic, params string[] payloads)
         {
             using (var client = new MqttClientFactory().CreateMqttClient())
             {
                 await client.ConnectAsync(new MqttClientOptionsBuilder().WithTcpServer(Host, Port).Build());
-                await client.PublishAsync(new MqttApplicationMessageBuilder().WithTopic(topic).WithPayload(Encoding.ASCII.GetBytes(payload)).Build());
+                foreach (var payload in payloads)
+                {
+                    await client.PublishAsync(new MqttApplicationMessageBuilder().WithTopic(topic).WithPayload(Encoding.ASCII.GetBytes(payload)).Build());
+                }
                 await client.DisconnectAsync();
             }
         }

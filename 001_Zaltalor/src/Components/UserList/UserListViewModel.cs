@@ -1,7 +1,6 @@
 namespace Zaltalor.Components.UserList
 {
     using Zaltalor.Api.Game;
-    using Zaltalor.Api.Users;
     using Zaltalor.Framework.UI;
 
     public class UserListViewModel

@@ -1,0 +1,10 @@
+namespace Zaltalor.Pages.RootPages
+{
+    public sealed partial class OnlineGamesView
+    {
+        public OnlineGamesView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Zaltalor.Pages.RootPages
+{
+    public sealed partial class SettingsView
+    {
+        public SettingsView()
+        {
+            InitializeComponent();
+        }
+    }
+}
