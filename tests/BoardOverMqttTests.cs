@@ -31,6 +31,18 @@ namespace Zaltalor.Tests
             public Task<Shot> Shot => _shot.Task.WaitAsync(TimeSpan.FromSeconds(10));
         }
 
+        /// <summary>
+        /// Another board's layout: the grid's column is the score and its row the multiplier.
+        /// </summary>
+        private class ColumnRowMatrixValueConverter : IMatrixValueConverter
+        {
+            public string MatrixId => "column-row";
+
+            public MatrixSegment GetSegment(ZaltalorMessage message) => new MatrixSegment((short)message.X, (short)message.Y, (short)message.X, (short)message.Y);
+
+            public Shot GetShot(ZaltalorMessage message) => new Shot((short)message.X, (short)message.Y);
+        }
+
         [Fact]
         public async Task BoardHitsReachTheGameRunningInTheEngine()
         {
@@ -67,6 +79,22 @@ namespace Zaltalor.Tests
 
             Assert.Equal("Triple 20", (await catcher.Shot).Text);
             await connection.DisconnectAsync();
+            connection.Dispose();
+        }
+
+        [Fact]
+        public async Task ListenerReadsShotsWithTheConverterItIsGiven()
+        {
+            var connection = new MqttDartControllerConnection(BrokerFixture.Host, BrokerFixture.Port, new DartCredentialProvider());
+            var listener = new DartListener(connection, new ColumnRowMatrixValueConverter());
+            var catcher = new ShotCatcher();
+            listener.Register(catcher);
+            await listener.ConnectAsync();
+
+            await _broker.PublishAsync("zaltalor/shot/board-2", "{\"dartboardId\":\"board-2\",\"matrixId\":\"column-row\",\"type\":0,\"x\":17,\"y\":2}");
+
+            Assert.Equal("Double 17", (await catcher.Shot).Text);
+            await connection.DisconnectAsync();
         }
 
         [Fact]
@@ -75,6 +103,7 @@ namespace Zaltalor.Tests
             var connection = new MqttDartControllerConnection(BrokerFixture.Host, 1, new DartCredentialProvider());
 
             Assert.False(await new DartPublisher(connection).Connect());
+            connection.Dispose();
         }
     }
 }

@@ -87,13 +87,12 @@ namespace Zaltalor.Framework.Communication
                 }
                 var credentials = _credentialProvider.GetCredentials();
                 _client.Connect(Guid.NewGuid().ToString(), credentials.Username, credentials.Password);
+                // The handler is attached before subscribing, so no message arrives without it.
+                _client.MqttMsgPublishReceived += _client_MqttMsgPublishReceived;
                 // "+" is the single-level wildcard, giving "zaltalor/shot/+" so every board is
                 // heard.
                 FormatShotTopic("+");
                 _client.Subscribe(new[] { _shotTopic }, new byte[] { MqttMsgBase.QOS_LEVEL_AT_MOST_ONCE });
-                // The handler is attached after subscribing, so messages arriving in between are
-                // dropped.
-                _client.MqttMsgPublishReceived += _client_MqttMsgPublishReceived;
             });
         }
 
@@ -121,13 +120,16 @@ namespace Zaltalor.Framework.Communication
         }
 
         /// <summary>
-        /// Unsubscribes with the current topic, which is null if ConnectAsync never ran.
+        /// Detaches the handler; unsubscribes and closes the client only while it is connected.
         /// </summary>
         private void Disconnect()
         {
             _client.MqttMsgPublishReceived -= _client_MqttMsgPublishReceived;
-            _client.Unsubscribe(new[] { _shotTopic });
-            _client.Disconnect();
+            if (_client.IsConnected)
+            {
+                _client.Unsubscribe(new[] { _shotTopic });
+                _client.Disconnect();
+            }
         }
 
         public void Dispose()

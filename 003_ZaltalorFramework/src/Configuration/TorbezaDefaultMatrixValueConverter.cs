@@ -107,8 +107,7 @@ namespace Zaltalor.Framework.Configuration
                 {
                     throw new ArgumentException("Message type invalid");
                 }
-                // An unmapped position yields null, which makes GetShot throw a
-                // NullReferenceException.
+                // An unmapped position yields null, which GetShot rejects.
                 return _segments.FirstOrDefault(s => s.X == message.X && s.Y == message.Y);
             }
         }
@@ -116,6 +115,10 @@ namespace Zaltalor.Framework.Configuration
         public Shot GetShot(ZaltalorMessage message)
         {
             MatrixSegment segment = GetSegment(message);
+            if (segment == null)
+            {
+                throw new ArgumentException("Position not in matrix");
+            }
             // The shot is rebuilt from the segment, so test shots are normalised to listed
             // combinations.
             return new Shot(segment.Value, segment.Multiplicator);

@@ -11,14 +11,12 @@ namespace Zaltalor.Framework.Engine
     /// </summary>
     public class DartListener : DartObservable
     {
-        private TorbezaDefaultMatrixValueConverter _matrixConverter;
+        private IMatrixValueConverter _matrixConverter;
         private readonly IDartControllerConnection _connection;
 
         public DartListener(IDartControllerConnection connection, IMatrixValueConverter converter)
         {
-            // The converter argument is not stored; shots are always resolved with this fixed
-            // layout.
-            _matrixConverter = new TorbezaDefaultMatrixValueConverter();
+            _matrixConverter = converter;
             _connection = connection;
             // Subscribed once here and never detached, so the connection keeps this listener
             // alive.
@@ -27,8 +25,8 @@ namespace Zaltalor.Framework.Engine
 
         private void Connection_MessageReceived(object sender, ZaltalorMessage e)
         {
-            // Throws for a foreign matrix id or a non-shot message; that exception reaches the
-            // connection's event caller.
+            // Throws for a message the converter rejects, such as a foreign matrix id or a non-shot
+            // message; that exception reaches the connection's event caller.
             var s = _matrixConverter.GetShot(e);
             NotifyShotObservers(s);
         }
