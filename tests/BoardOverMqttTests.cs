@@ -50,7 +50,7 @@ namespace Zaltalor.Tests
             var engine = container.Resolve<GameEngine>();
             var info = container.Resolve<IGameInfo>();
             var player = new PlayerEntry(new Player { Id = Guid.NewGuid(), Name = "Anna" });
-            engine.PlayJoined(player);
+            engine.PlayerJoined(player);
             engine.RunGame(info.GetGameInstance(info.GetGameConfigurator().GetConfiguration()));
             var listener = container.Resolve<DartListener>();
             listener.Register(engine.Game);

@@ -28,7 +28,7 @@ namespace Zaltalor.Tests
             var engine = new GameEngine();
             foreach (var name in names)
             {
-                engine.PlayJoined(new PlayerEntry(new Player { Id = Guid.NewGuid(), Name = name }));
+                engine.PlayerJoined(new PlayerEntry(new Player { Id = Guid.NewGuid(), Name = name }));
             }
             configurator.ConfigurationFinished += (sender, e) => engine.RunGame(info.GetGameInstance(configurator.GetConfiguration()));
             configurator.StartGameCommand.Execute(null);

@@ -35,8 +35,8 @@ namespace Zaltalor.Tests
             var selected = new List<IGameInfo>();
             selectGame.GameSelected += (sender, game) => selected.Add(game);
 
-            selectGame.SelectGameInfo = countdown;
-            selectGame.SelectGameInfo = countdown;
+            selectGame.SelectedGameInfo = countdown;
+            selectGame.SelectedGameInfo = countdown;
 
             Assert.Same(countdown, Assert.Single(selected));
         }

@@ -35,7 +35,7 @@ namespace Zaltalor.Framework
 
         public void NotifyPlayerObservers(PlayerEntry player)
         {
-            _playerObservers.ForEach(observer => observer.PlayJoined(player));
+            _playerObservers.ForEach(observer => observer.PlayerJoined(player));
         }
 
         public void Register(IPlayerObserver playerObserver)

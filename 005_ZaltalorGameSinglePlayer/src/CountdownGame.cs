@@ -10,7 +10,7 @@ namespace Zaltalor.Game.SinglePlayer
     /// </summary>
     public sealed class CountdownGame : GameBase
     {
-        private readonly int _initialGamteTotal;
+        private readonly int _initialGameTotal;
         private readonly bool _doubleIn;
         private readonly bool _doubleOut;
         private int _startGameTotal;
@@ -21,7 +21,7 @@ namespace Zaltalor.Game.SinglePlayer
         public CountdownGame(CountdownConfiguration configuration)
         {
             _startGameTotal = configuration.SelectedStartOption;
-            _initialGamteTotal = configuration.SelectedStartOption;
+            _initialGameTotal = configuration.SelectedStartOption;
             _doubleIn = configuration.DoubleIn;
             _doubleOut = configuration.DoubleOut;
 
@@ -41,7 +41,7 @@ namespace Zaltalor.Game.SinglePlayer
 
             // Double-in only applies while the round starts from the untouched initial total; once
             // any round has scored, every throw counts.
-            if (_startGameTotal == _initialGamteTotal && _doubleIn)
+            if (_startGameTotal == _initialGameTotal && _doubleIn)
             {
                 // After one double opens the round, later throws in the same round count too; the
                 // flag is cleared when the round ends.
@@ -90,16 +90,16 @@ namespace Zaltalor.Game.SinglePlayer
                 _gameViewModel.GameTotal = _startGameTotal - _gameViewModel.RoundTotal;
             }
 
-            var isTotalAchived = _gameViewModel.GameTotal == 0;
+            var isTotalAchieved = _gameViewModel.GameTotal == 0;
             // Under double-out, hitting zero only wins when the final throw is a double; otherwise
             // it counts as a bust.
-            if (isTotalAchived && _doubleOut && !(shot.Modificator == ShotModificator.Double))
+            if (isTotalAchieved && _doubleOut && !(shot.Modificator == ShotModificator.Double))
             {
                 _gameViewModel.GameTotal = _startGameTotal;
-                isTotalAchived = false;
+                isTotalAchieved = false;
             }
 
-            if (isTotalAchived)
+            if (isTotalAchieved)
                 OnGameWin(this, new System.EventArgs());
         }
 

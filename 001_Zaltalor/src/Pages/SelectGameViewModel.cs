@@ -11,14 +11,14 @@ namespace Zaltalor.Pages
 
         public ObservableCollection<IGameInfo> GameCollection { get; }
 
-        public IGameInfo SelectGameInfo
+        public IGameInfo SelectedGameInfo
         {
             get => _selectedGameInfo;
             set
             {
                 // GameSelected fires only when ChangeProperty reports a change, so setting the
                 // same game again raises nothing.
-                if (ChangeProperty(value, ref _selectedGameInfo, nameof(SelectGameInfo)))
+                if (ChangeProperty(value, ref _selectedGameInfo, nameof(SelectedGameInfo)))
                 {
                     GameSelected?.Invoke(this, value);
                 }

@@ -4,6 +4,6 @@ namespace Zaltalor.Api.Game
         /// <summary>
         /// Called with the entry of a player who joins.
         /// </summary>
-        void PlayJoined(PlayerEntry player);
+        void PlayerJoined(PlayerEntry player);
    }
    }

@@ -37,7 +37,7 @@ namespace Zaltalor.Framework.Engine
 
         public ObservableCollection<PlayerEntry> PlayerList { get; } = new ObservableCollection<PlayerEntry>();
 
-        public void PlayJoined(PlayerEntry player)
+        public void PlayerJoined(PlayerEntry player)
         {
            PlayerList.Add(player);
         }

@@ -39,7 +39,7 @@ namespace Zaltalor.Pages.RootPages
 
         private void NewPlayerViewModel_PlayerJoined(object sender, Player player)
         {
-            _gameEngine.PlayJoined(new PlayerEntry(player));
+            _gameEngine.PlayerJoined(new PlayerEntry(player));
             ShowNewPlayer();
         }
 
