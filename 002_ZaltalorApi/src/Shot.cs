@@ -45,11 +45,11 @@ namespace Zaltalor.Api
             {
                 if (Score == 25)
                 {
-                    return Modificator == 2 ? "Double Bull's Eye" : "Bull's Eye";
+                    return Modificator == ShotModificator.Double ? "Double Bull's Eye" : "Bull's Eye";
                 }
                 else
                 {
-                    if (Modificator == 2)
+                    if (Modificator == ShotModificator.Double)
                     {
                         return "Double " + Score;
                     }

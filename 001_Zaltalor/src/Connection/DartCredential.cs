@@ -27,7 +27,7 @@ namespace Zaltalor.Connection
         public IDartCredentials GetCredentials()
         {
             // Builds a new credential object each call.
-            return new DartCredential(Guid.Parse("{00000000-0000-0000-0000-000000000000}"), "YOUR_USERNAME", "YOUR_PASSWORD");
+            return new DartCredential(Guid.Empty, "YOUR_USERNAME", "YOUR_PASSWORD");
         }
     }
 }
