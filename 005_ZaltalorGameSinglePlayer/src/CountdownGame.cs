@@ -93,7 +93,7 @@ namespace Zaltalor.Game.SinglePlayer
             var isTotalAchieved = _gameViewModel.GameTotal == 0;
             // Under double-out, hitting zero only wins when the final throw is a double; otherwise
             // it counts as a bust.
-            if (isTotalAchieved && _doubleOut && !(shot.Modificator == ShotModificator.Double))
+            if (isTotalAchieved && _doubleOut && shot.Modificator != ShotModificator.Double)
             {
                 _gameViewModel.GameTotal = _startGameTotal;
                 isTotalAchieved = false;

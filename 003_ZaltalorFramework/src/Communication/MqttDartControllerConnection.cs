@@ -45,9 +45,7 @@ namespace Zaltalor.Framework.Communication
         private void _client_MqttMsgPublishReceived(object sender, MqttMsgPublishEventArgs e)
         {
             // Payloads are decoded as ASCII, so any non-ASCII characters are lost.
-            ASCIIEncoding encoding = new ASCIIEncoding();
-            var part = encoding.GetString(e.Message);
-            ZaltalorMessage message = JsonConvert.DeserializeObject<ZaltalorMessage>(part);
+            ZaltalorMessage message = JsonConvert.DeserializeObject<ZaltalorMessage>(Encoding.ASCII.GetString(e.Message));
             // A payload that is not valid JSON throws here, inside the broker client's receive
             // callback.
             MessageReceived?.Invoke(this, message);
@@ -68,7 +66,7 @@ namespace Zaltalor.Framework.Communication
             await Task.Run(() =>
             {
                 var json = JsonConvert.SerializeObject(message);
-                var data = System.Text.Encoding.ASCII.GetBytes(json);
+                var data = Encoding.ASCII.GetBytes(json);
                 // Publishes to the message's own board topic, which the "zaltalor/shot/+"
                 // subscription matches.
                 _client.Publish(string.Format(_shotTopicFormat, message.DartboardId), data);

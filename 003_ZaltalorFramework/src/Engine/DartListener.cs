@@ -27,8 +27,7 @@ namespace Zaltalor.Framework.Engine
         {
             // Throws for a message the converter rejects, such as a foreign matrix id or a non-shot
             // message; that exception reaches the connection's event caller.
-            var s = _matrixConverter.GetShot(e);
-            NotifyShotObservers(s);
+            NotifyShotObservers(_matrixConverter.GetShot(e));
         }
 
         public async Task ConnectAsync()

@@ -14,7 +14,6 @@ namespace Zaltalor.Framework.Engine
     public class DartPublisher : DartObservable, IDartPublisher
     {
         private readonly IDartControllerConnection _connection;
-        private readonly JsonSerializer _serializer = new JsonSerializer();
 
         public DartPublisher(IDartControllerConnection connection)
         {
